@@ -1,6 +1,11 @@
 using UnityEngine;
 
 public partial class Gui      : MonoBehaviour {
+    public GUISkin menuSkin;
+    public float areaWidth, areaHeight;
+    public Texture2D logoEmpresa;
+    public bool habilitoLogo;
+    public float aparecerEnSegundos, contadorAparecer;
     public virtual void Start() { }
     public virtual void Update() {
         contadorAparecer = contadorAparecer + Time.deltaTime;
@@ -27,6 +32,10 @@ public partial class Gui      : MonoBehaviour {
 }
 
 public partial class BOTONERACAMARA      : MonoBehaviour {
+    public GUISkin menuSkin;
+    public float areaWidth, areaHeight;
+    public Texture2D miraLejos, mira, boton, botonHab, gatillo;
+    public int estadoMira;
     public virtual void Start() {
         estadoMira = 0;
     }
@@ -68,6 +77,9 @@ public partial class BOTONERACAMARA      : MonoBehaviour {
 }
 
 public partial class SONIDOcamara      : MonoBehaviour {
+    // Raised by other scripts, as BOTONERACAMARA raises hayDisparo.
+    public static bool hayDisparo, haymuerte;
+    public AudioClip disparo, muerte;
     public virtual void Start() { }
     public virtual void Update() {
         if (hayDisparo == true) {
@@ -83,6 +95,9 @@ public partial class SONIDOcamara      : MonoBehaviour {
 }
 
 public partial class escupidorSangre      : MonoBehaviour {
+    public static bool tirarSangre;
+    public GameObject sangre, sangre1, sangre2;
+    public int tipoSangre;
     public virtual void Start() {
         tipoSangre = 0;
     }
@@ -110,6 +125,7 @@ public partial class escupidorSangre      : MonoBehaviour {
 }
 
 public partial class tiempoVidaSangre      : MonoBehaviour {
+    public float floatV;
     public virtual void Start() {
     }
     public virtual void Update() {
@@ -120,6 +136,7 @@ public partial class tiempoVidaSangre      : MonoBehaviour {
 }
 
 public partial class webcamText      : MonoBehaviour {
+    public WebCamTexture webcamTexture;
     public virtual void Start() {
         // The default device camera is shown through this object's material as the backdrop.
         webcamTexture = new WebCamTexture();

@@ -1,6 +1,13 @@
 using UnityEngine;
 
 public partial class MENUprincipalONGUI      : MonoBehaviour {
+    public GUISkin menuSkin;
+    public float areaWidth, areaHeight;
+    public Texture2D acepto, skip;
+    public GameObject propaLeadbolt;
+    public string LuegoIrA;
+    public bool BotonPrendido, habilitoSalida;
+    public float contTiempo, contadorFloat1;
     public  MENUprincipalONGUI() {
         BotonPrendido = true;
     }
