@@ -1,5 +1,5 @@
 // Does the Unity player's part on the stand-in engine: builds a scene from the scripts in src, with
-// blank placeholder art, then runs a frame of 0.1 s for each line of input: tap X Y, escape, wait SECONDS.
+// blank placeholder art, then runs frames of 0.1 s from lines of input: tap X Y, escape, wait SECONDS.
 using System;
 using System.Linq;
 using UnityEngine;
