@@ -13,7 +13,6 @@ public partial class MENUprincipalONGUI      : MonoBehaviour {
     }
     public virtual void Start() { }
     public virtual void OnGUI() {
-        bool TrueBoton = true;
         float rx = Screen.width / 800f;
         float ry = Screen.height / 480f;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(rx, ry, 1));
@@ -21,7 +20,7 @@ public partial class MENUprincipalONGUI      : MonoBehaviour {
         float grupoX = Screen.width * 0.05f - rx * 0.5f;
         float grupoY = Screen.height * 0.55f - ry * 0.5f;
         GUILayout.BeginArea(new Rect(grupoX, grupoY, areaWidth, areaHeight));
-        if (BotonPrendido == TrueBoton) if (GUI.Button(new Rect(400, 120, acepto.width, acepto.height), acepto, GUIStyle.none)) {
+        if (BotonPrendido == true) if (GUI.Button(new Rect(400, 120, acepto.width, acepto.height), acepto, GUIStyle.none)) {
             propaLeadbolt.SetActiveRecursively(true);
             // The stored 25 persists, so Update leaves this screen on the next frame and on later
             // visits.
