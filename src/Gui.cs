@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Gui      : MonoBehaviour {
+public class Gui : MonoBehaviour {
     public GUISkin menuSkin;
     public float areaWidth, areaHeight;
     public Texture2D logoEmpresa;
@@ -31,7 +31,7 @@ public partial class Gui      : MonoBehaviour {
     }
 }
 
-public partial class BOTONERACAMARA      : MonoBehaviour {
+public class BOTONERACAMARA : MonoBehaviour {
     public GUISkin menuSkin;
     public float areaWidth, areaHeight;
     public Texture2D miraLejos, mira, boton, botonHab, gatillo;
@@ -76,7 +76,7 @@ public partial class BOTONERACAMARA      : MonoBehaviour {
     }
 }
 
-public partial class SONIDOcamara      : MonoBehaviour {
+public class SONIDOcamara : MonoBehaviour {
     // Raised by other scripts, as BOTONERACAMARA raises hayDisparo.
     public static bool hayDisparo, haymuerte;
     public AudioClip disparo, muerte;
@@ -94,7 +94,7 @@ public partial class SONIDOcamara      : MonoBehaviour {
     }
 }
 
-public partial class escupidorSangre      : MonoBehaviour {
+public class escupidorSangre : MonoBehaviour {
     public static bool tirarSangre;
     public GameObject sangre, sangre1, sangre2;
     public int tipoSangre;
@@ -124,7 +124,7 @@ public partial class escupidorSangre      : MonoBehaviour {
     }
 }
 
-public partial class tiempoVidaSangre      : MonoBehaviour {
+public class tiempoVidaSangre : MonoBehaviour {
     public float floatV;
     public virtual void Start() {
     }
@@ -135,7 +135,7 @@ public partial class tiempoVidaSangre      : MonoBehaviour {
     }
 }
 
-public partial class webcamText      : MonoBehaviour {
+public class webcamText : MonoBehaviour {
     public WebCamTexture webcamTexture;
     public virtual void Start() {
         // The default device camera is shown through this object's material as the backdrop.

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class MENUprincipalONGUI      : MonoBehaviour {
+public class MENUprincipalONGUI : MonoBehaviour {
     public GUISkin menuSkin;
     public float areaWidth, areaHeight;
     public Texture2D acepto, skip;
@@ -8,7 +8,7 @@ public partial class MENUprincipalONGUI      : MonoBehaviour {
     public string LuegoIrA;
     public bool BotonPrendido, habilitoSalida;
     public float contTiempo, contadorFloat1;
-    public  MENUprincipalONGUI() {
+    public MENUprincipalONGUI() {
         BotonPrendido = true;
     }
     public virtual void Start() { }
