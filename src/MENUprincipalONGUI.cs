@@ -22,7 +22,7 @@ public class MENUprincipalONGUI : MonoBehaviour {
         GUILayout.BeginArea(new Rect(grupoX, grupoY, areaWidth, areaHeight));
         if (BotonPrendido == true) if (GUI.Button(new Rect(400, 120, acepto.width, acepto.height), acepto, GUIStyle.none)) {
             propaLeadbolt.SetActiveRecursively(true);
-            // The stored 25 persists, so Update leaves this screen on the next frame and on later
+            // The stored 25 persists, so Update leaves this screen after 1.5 s and skips it on later
             // visits.
             PlayerPrefs.SetInt("estadoP", 25);
             habilitoSalida = true;
@@ -36,7 +36,7 @@ public class MENUprincipalONGUI : MonoBehaviour {
         if (contTiempo > 25) Application.LoadLevel(LuegoIrA);
         if (Input.GetKeyDown(KeyCode.Escape)) Application.LoadLevel("publicidad2013");
         // Runs every frame, so a stored opt-in skips this screen at once.
-        if (PlayerPrefs.GetInt("estadoP") == 25) {
+        if (PlayerPrefs.GetInt("estadoP") == 25 && habilitoSalida == false) {
             BotonPrendido = false;
             Application.LoadLevel(LuegoIrA);
         }

@@ -17,7 +17,7 @@ public class Tests {
         Tap(300, 100);
         Tap(450, 400);
         Assert.Equal(25, PlayerPrefs.GetInt("estadoP"));
-        Wait(0.1f);
+        Wait(1.6f);
         Example.Build("menu");
         Wait(0.1f);
         Assert.Equal("Screen: [acepto] [skip]|propaLeadbolt active True|LoadLevel camara|LoadLevel camara", Printed());
